@@ -1,0 +1,8 @@
+CREATE OR REPLACE DATABASE testorm;
+CREATE OR REPLACE USER testorm IDENTIFIED BY 'testorm';
+GRANT ALL ON testorm.* TO testorm;
+USE testorm;
+CREATE TABLE School (Id INT PRIMARY KEY, Name VARCHAR(50));
+CREATE TABLE Person (Name VARCHAR(50), SchoolId INT);
+INSERT INTO School VALUES (1, '一中');
+INSERT INTO Person VALUES ('testuser', 1);
