@@ -14,8 +14,7 @@ namespace ConsoleApp3
         {
             var per = DB.Tables.People.LoadWith(r => r.School).FirstOrDefault(r => r.Name.Equals("testuser"));
 
-            // FirstOrDefault gives null when no row matches, so per.Name then throws.
-            Console.WriteLine(String.Format("姓名：{0},学校：{1}", per.Name, per.School.Name));
+            Console.WriteLine(String.Format("姓名：{0},学校：{1}", per?.Name, per?.School?.Name));
             Console.ReadLine();
         }
 
